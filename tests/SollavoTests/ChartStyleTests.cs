@@ -104,7 +104,10 @@ namespace SollavoTests
 		[Fact]
 		public void ToXmlThenFromXmlGivesTheSameStyle()
 		{
-			string xml = loadStyle("Sales").ToXml();
+			ChartStyle style = loadStyle("Sales");
+			// a map made in code, with neither list set, is written as an empty map
+			style.SeriesStyles.SeriesStyles[0].AxisValueMaps.Add(new AxisValueMap());
+			string xml = style.ToXml();
 			ChartStyle copy = ChartStyle.FromXml(xml, typeof(ChartStyle));
 			Assert.Equal("N. Region",
 				copy.SeriesStyles.SeriesStyles[0].AxisValueMaps.AxisValueMaps[0].ReplaceValues[0].NewValue);
@@ -166,6 +169,11 @@ namespace SollavoTests
 			Assert.Equal("N. Region", chart.Series[0].Points[0].AxisLabel);
 			// the second series style has no maps, so its labels stay
 			Assert.Equal("East (est)", chart.Series[1].Points[0].AxisLabel);
+			// more series styles than series: the pass stops after the last series
+			chart = makeChart();
+			chart.Series.RemoveAt(1);
+			DundasChartStyleHelper.ApplyChartValueMappings(chart, loadStyle("Sales"));
+			Assert.Equal("N. Region", chart.Series[0].Points[0].AxisLabel);
 		}
 	}
 }

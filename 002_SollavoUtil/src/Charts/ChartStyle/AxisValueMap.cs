@@ -16,8 +16,8 @@ namespace Sollavo.Util.Charts.ChartStyle
 	public class AxisValueMap
 	{
 		#region member variables
-		private List<AxisMapRemoveValue> m_removeValues;
-		private List<AxisMapReplaceValue> m_replaceValues;
+		private List<AxisMapRemoveValue> m_removeValues = new List<AxisMapRemoveValue>();
+		private List<AxisMapReplaceValue> m_replaceValues = new List<AxisMapReplaceValue>();
 		#endregion
 
 		#region constructors

@@ -168,7 +168,7 @@ namespace Sollavo.Util.Charts.ChartStyle
 					for (int styleIndex = 0; styleIndex < style.SeriesStyles.Count; styleIndex++)
 					{
 						SeriesStyle seriesStyle = style.SeriesStyles.SeriesStyles[styleIndex];
-						Series series = chart.Series[styleIndex];
+						Series series = styleIndex < chart.Series.Count ? chart.Series[styleIndex] : null;
 
 						if (null == seriesStyle
 							|| null == series)
