@@ -525,13 +525,13 @@ namespace Sollavo.DxlClientCommon.Controls {
 			// is closed before sending, and Position is reset to 0 so the attachment is read from
 			// the start. The attachment is named with the file name only, without its folder.
 			using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
-				var pdfStream = new MemoryStream();
-				pdfStream.SetLength(stream.Length);
-				stream.Read(pdfStream.GetBuffer(), 0, (int)pdfStream.Length);
-				pdfStream.Flush();
+				var memoryStream = new MemoryStream();
+				memoryStream.SetLength(stream.Length);
+				stream.Read(memoryStream.GetBuffer(), 0, (int)memoryStream.Length);
+				memoryStream.Flush();
 				stream.Close();
-				pdfStream.Position = 0;
-				var attachment = new Mono.Mailing.Attachment(pdfStream, Path.GetFileName(file));
+				memoryStream.Position = 0;
+				var attachment = new Mono.Mailing.Attachment(memoryStream, Path.GetFileName(file));
 				message.Attachments.Add(attachment);
 			}
 		}
@@ -600,9 +600,9 @@ namespace Sollavo.DxlClientCommon.Controls {
 		/// as it is.
 		/// </summary>
 		private void SelectAllText(TextBox ctrl) {
-			var length = ctrl.Text;
-			if (!string.IsNullOrEmpty(length)) {
-				ctrl.Select(0, (length.Length));
+			var text = ctrl.Text;
+			if (!string.IsNullOrEmpty(text)) {
+				ctrl.Select(0, text.Length);
 			}
 		}
 
